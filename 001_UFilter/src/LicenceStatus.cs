@@ -1,5 +1,3 @@
-using VideoOS.Platform.Data;
-
 namespace UFilter
 {
     /// <summary>
