@@ -1,5 +1,7 @@
 using Microsoft.Win32;
 using System;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace UFilterCommon
 {
@@ -16,13 +18,14 @@ namespace UFilterCommon
         public const string LoginMode = "loginMode";
 
         /// <summary>
-        /// CreateSubKey opens the key, or creates it if it is absent.
+        /// CreateSubKey opens the key, or creates it if it is absent. The password is stored
+        /// encrypted for this machine, never as plain text.
         /// </summary>
         public static void SaveSetting<T>(string key, T value)
         {
             var userRoot = Registry.LocalMachine; 
             var regKey = userRoot.CreateSubKey(RegistryKey);
-            regKey.SetValue(key, value);
+            regKey.SetValue(key, key == MilestonePassword ? (object)Protect(value as string) : value);
             regKey.Close();
         }
 
@@ -54,8 +57,14 @@ namespace UFilterCommon
                 LoadSetting(MilestoneUrl, "http://localhost"),
                 (LoginMode)Enum.Parse(typeof(LoginMode), LoadSetting(LoginMode, UFilterCommon.LoginMode.DEFAULT.ToString())),
                 LoadSetting(MilestoneUser, ""),
-                LoadSetting(MilestonePassword, ""));
+                Unprotect(LoadSetting(MilestonePassword, "")));
         }
+
+        private static string Protect(string password) =>
+            Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.LocalMachine));
+
+        private static string Unprotect(string stored) => stored.Length == 0 ? stored :
+            Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.LocalMachine));
     }
 
     /// <summary>

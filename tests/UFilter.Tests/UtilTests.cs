@@ -25,6 +25,8 @@ namespace UFilter.Tests
             Assert.Equal(LoginMode.CUSTOM_CREDENTIAL, settings.Mode);
             Assert.Equal("tester", settings.UserName);
             Assert.Equal("secret", settings.Password);
+            using (RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\UFilter"))
+                Assert.DoesNotContain("secret", (string)regKey.GetValue(Util.MilestonePassword));
         }
 
         [Fact]
