@@ -23,8 +23,7 @@ namespace UFilterCommon
         /// </summary>
         public static void SaveSetting<T>(string key, T value)
         {
-            var userRoot = Registry.LocalMachine; 
-            var regKey = userRoot.CreateSubKey(RegistryKey);
+            var regKey = Registry.LocalMachine.CreateSubKey(RegistryKey);
             regKey.SetValue(key, key == MilestonePassword ? (object)Protect(value as string) : value);
             regKey.Close();
         }
@@ -34,8 +33,7 @@ namespace UFilterCommon
         /// </summary>
         public static T LoadSetting<T>(string key, T defaultValue)
         {
-            var userRoot = Registry.LocalMachine;
-            var regKey = userRoot.CreateSubKey(RegistryKey);
+            var regKey = Registry.LocalMachine.CreateSubKey(RegistryKey);
 
             var value = regKey.GetValue(key);
             if (value == null)
