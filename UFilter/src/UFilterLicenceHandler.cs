@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
-using Collections = System.Collections.ObjectModel;
 
 using UFilterCommon;
 using VideoOS.ConfigurationApi.ClientService;
@@ -26,7 +26,7 @@ namespace UFilter
         public LicenceStatus LicenceStatus { get; private set; } = LicenceStatus.Pending;
         public LicenseInformation CurrentLicenceState { get; private set; } = new LicenseInformation();
         public int MaxCameraCount => CurrentLicenceState.CounterMax;
-        public Collections::ReadOnlyCollection<RuleInfo> RulesWithCameras { get; private set; } = new List<RuleInfo>().AsReadOnly();
+        public ReadOnlyCollection<RuleInfo> RulesWithCameras { get; private set; } = new List<RuleInfo>().AsReadOnly();
 
         private UFilterLicenceHandler()
         {

@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
+using System.Collections.ObjectModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using Collections = System.Collections.ObjectModel;
 
 using VideoOS.Platform;
 using VideoOS.Platform.Admin;
@@ -15,7 +13,7 @@ namespace UFilter.Admin
     {
         #region Private fields
 
-        private Collections::Collection<Control> _licenceInfoControls;
+        private Collection<Control> _licenceInfoControls;
 
         #endregion Private fields
 
@@ -27,7 +25,7 @@ namespace UFilter.Admin
 
             // label1 and isValid are left out so the pending message stays visible while
             // everything else is hidden.
-            _licenceInfoControls = new Collections::Collection<Control>
+            _licenceInfoControls = new Collection<Control>
             {
                 affectedCamerasLabel,
                 affectedCameras,
@@ -91,7 +89,7 @@ namespace UFilter.Admin
                     // 13, available is 0 and unlicensed 3; with counter 7 they are 3 and 0.
                     int available = Math.Max(0, maxCameraCount - counter);
                     int unlicensed = Math.Max(0, counter - maxCameraCount);
-                    Collections::ReadOnlyCollection<RuleInfo> rules = licenceHandler.RulesWithCameras;
+                    ReadOnlyCollection<RuleInfo> rules = licenceHandler.RulesWithCameras;
 
                     bool isPending = status == LicenceStatus.Pending;
 
