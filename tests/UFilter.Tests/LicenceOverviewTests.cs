@@ -41,8 +41,8 @@ namespace UFilter.Tests
             window.Controls.Add(overview);
             window.Show();
 
-            Assert.Equal("Licence validation is in progress.", overview.Controls["isValid"].Text);
-            Assert.Equal(Color.Gray, overview.Controls["isValid"].ForeColor);
+            Assert.Equal("Licence validation is in progress.", overview.Controls["licenceStatus"].Text);
+            Assert.Equal(Color.Gray, overview.Controls["licenceStatus"].ForeColor);
             Assert.False(overview.Controls["affectedCameras"].Visible);
             Assert.False(overview.Controls["ruleTree"].Visible);
 
@@ -54,8 +54,8 @@ namespace UFilter.Tests
                 Application.DoEvents();
 
             Assert.True(changed);
-            Assert.Equal("EXPIRED", overview.Controls["isValid"].Text);
-            Assert.Equal(Color.Red, overview.Controls["isValid"].ForeColor);
+            Assert.Equal("EXPIRED", overview.Controls["licenceStatus"].Text);
+            Assert.Equal(Color.Red, overview.Controls["licenceStatus"].ForeColor);
             Assert.True(overview.Controls["affectedCameras"].Visible);
             Assert.Equal("3", overview.Controls["affectedCameras"].Text);
             Assert.Equal("0", overview.Controls["maxCameras"].Text);

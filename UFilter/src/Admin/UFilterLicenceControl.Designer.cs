@@ -32,8 +32,8 @@ namespace UFilter.Admin
         private void InitializeComponent()
         {
             this.ruleTree = new System.Windows.Forms.TreeView();
-            this.label1 = new System.Windows.Forms.Label();
-            this.isValid = new System.Windows.Forms.Label();
+            this.licenceStatusLabel = new System.Windows.Forms.Label();
+            this.licenceStatus = new System.Windows.Forms.Label();
             this.affectedCameras = new System.Windows.Forms.Label();
             this.affectedCamerasLabel = new System.Windows.Forms.Label();
             this.maxCameras = new System.Windows.Forms.Label();
@@ -53,21 +53,21 @@ namespace UFilter.Admin
             this.ruleTree.Size = new System.Drawing.Size(419, 496);
             this.ruleTree.TabIndex = 0;
             // 
-            // label1
+            // licenceStatusLabel
             // 
-            this.label1.Location = new System.Drawing.Point(3, 11);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(96, 16);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Licence status";
+            this.licenceStatusLabel.Location = new System.Drawing.Point(3, 11);
+            this.licenceStatusLabel.Name = "licenceStatusLabel";
+            this.licenceStatusLabel.Size = new System.Drawing.Size(96, 16);
+            this.licenceStatusLabel.TabIndex = 1;
+            this.licenceStatusLabel.Text = "Licence status";
             // 
-            // isValid
+            // licenceStatus
             // 
-            this.isValid.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.isValid.Location = new System.Drawing.Point(227, 11);
-            this.isValid.Name = "isValid";
-            this.isValid.Size = new System.Drawing.Size(220, 16);
-            this.isValid.TabIndex = 2;
+            this.licenceStatus.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.licenceStatus.Location = new System.Drawing.Point(227, 11);
+            this.licenceStatus.Name = "licenceStatus";
+            this.licenceStatus.Size = new System.Drawing.Size(220, 16);
+            this.licenceStatus.TabIndex = 2;
             // 
             // affectedCameras
             // 
@@ -162,8 +162,8 @@ namespace UFilter.Admin
             this.Controls.Add(this.maxCameraLabel);
             this.Controls.Add(this.affectedCameras);
             this.Controls.Add(this.affectedCamerasLabel);
-            this.Controls.Add(this.isValid);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.licenceStatus);
+            this.Controls.Add(this.licenceStatusLabel);
             this.Controls.Add(this.ruleTree);
             this.Name = "UFilterLicenceControl";
             this.Size = new System.Drawing.Size(684, 743);
@@ -182,8 +182,8 @@ namespace UFilter.Admin
         private System.Windows.Forms.Label availableCamerasLabel;
         private System.Windows.Forms.Label availableCameras;
         private System.Windows.Forms.TreeView ruleTree;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label isValid;
+        private System.Windows.Forms.Label licenceStatusLabel;
+        private System.Windows.Forms.Label licenceStatus;
         private System.Windows.Forms.Label affectedCameras;
         private System.Windows.Forms.Label affectedCamerasLabel;
     }

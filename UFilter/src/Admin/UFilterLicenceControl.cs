@@ -23,8 +23,8 @@ namespace UFilter.Admin
         {
             InitializeComponent();
 
-            // label1 and isValid are left out so the pending message stays visible while
-            // everything else is hidden.
+            // licenceStatusLabel and licenceStatus are left out so the pending message stays
+            // visible while everything else is hidden.
             _licenceInfoControls = new Collection<Control>
             {
                 affectedCamerasLabel,
@@ -93,8 +93,8 @@ namespace UFilter.Admin
 
                     bool isPending = status == LicenceStatus.Pending;
 
-                    isValid.Text = isPending ? "Licence validation is in progress." : status.ToString().ToUpper();
-                    isValid.ForeColor = GetValidityColor(status, LicenceStatus.Expired, LicenceStatus.Overuse);
+                    licenceStatus.Text = isPending ? "Licence validation is in progress." : status.ToString().ToUpper();
+                    licenceStatus.ForeColor = GetValidityColor(status, LicenceStatus.Expired, LicenceStatus.Overuse);
 
                     foreach (Control targetControl in _licenceInfoControls)
                     {
